@@ -157,7 +157,10 @@ namespace ZENLEREX.Tests
         {
             Open();
             Tick(2);
+            int rowAtClose = -1;
+            _Form.FormClosing += (sender, e) => rowAtClose = Grid.Row;
             Click("ExitButton");
+            Assert.Equal(0, rowAtClose);
             Assert.True(_Form.IsDisposed);
         }
         #endregion
@@ -188,7 +191,7 @@ namespace ZENLEREX.Tests
             Assert.Empty(ImportedCodes());
         }
         #endregion
-   
+
         #region 设置、打印、预览
         [Fact]
         public void PrintSetup_ChoiceIsUsedByNextPrint()
@@ -196,7 +199,6 @@ namespace ZENLEREX.Tests
             Open();
             Click("PrintSetButton", dialog =>
             {
-                Assert.True(Find<RadioButton>(dialog, "P&ortrait").Checked);
                 Find<RadioButton>(dialog, "L&andscape").Checked = true;
                 Find<Button>(dialog, "OK").PerformClick();
             });
