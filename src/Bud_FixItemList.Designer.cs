@@ -508,15 +508,15 @@ namespace ZENLEREX.Client.Bud
                 drCondition["Value"] = strShortCode;
                 dtbCondition.Rows.Add(drCondition);
                 dsCondition.Tables.Add(dtbCondition);
-                DataSet dsRetrunCondition = null;
-                if (StaticVariable.sZENLEREXWebService.Execute(dsCondition, ref dsRetrunCondition))
+                DataSet dsReturnCondition = null;
+                if (StaticVariable.sZENLEREXWebService.Execute(dsCondition, ref dsReturnCondition))
                 {
                     //成功
                     MessageWindow.Show("导入完毕！", StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
-                    MessageWindow.Show(dsRetrunCondition.Tables["Exception"].Rows[0]["Message"].ToString().Trim(), StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageWindow.Show(dsReturnCondition.Tables["Exception"].Rows[0]["Message"].ToString().Trim(), StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else //没有数据
@@ -595,16 +595,16 @@ namespace ZENLEREX.Client.Bud
         private void QueryFixOperation()
         {
             DataSet dsQueryCondition = new AccessDataSet().CreatInDataSet("Bud_FixItem_QueryAll");
-            DataSet dsRetrunCondition = new DataSet();
-            if (StaticVariable.sZENLEREXWebService.Execute(dsQueryCondition, ref dsRetrunCondition))
+            DataSet dsReturnCondition = new DataSet();
+            if (StaticVariable.sZENLEREXWebService.Execute(dsQueryCondition, ref dsReturnCondition))
             {
                 //成功
-                gridInputAddRow.GridDataSource = dsRetrunCondition.Tables["BaseSetDataTable"];
+                gridInputAddRow.GridDataSource = dsReturnCondition.Tables["BaseSetDataTable"];
 
             }
             else
             {
-                MessageWindow.Show(dsRetrunCondition.Tables["Exception"].Rows[0]["Message"].ToString().Trim(), StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageWindow.Show(dsReturnCondition.Tables["Exception"].Rows[0]["Message"].ToString().Trim(), StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }

@@ -18,8 +18,8 @@ namespace ZENLEREX.Win.Common
             DataTable dtbCondition = dsCondition.Tables.Add("FunctionCode");
             dtbCondition.Columns.Add("Value");
             dtbCondition.Rows.Add(functionCode);
-            DataSet dsRetrunCondition = new DataSet();
-            return StaticVariable.sZENLEREXWebService.Execute(dsCondition, ref dsRetrunCondition);
+            DataSet dsReturnCondition = new DataSet();
+            return StaticVariable.sZENLEREXWebService.Execute(dsCondition, ref dsReturnCondition);
         }
     }
 }

@@ -44,14 +44,14 @@ namespace ZENLEREX.Win.Frm
             DataTable dtbCondition = dsCondition.Tables.Add("StylesCode");
             dtbCondition.Columns.Add("Value");
             dtbCondition.Rows.Add(stylesCode);
-            DataSet dsRetrunCondition = new DataSet();
-            if (StaticVariable.sZENLEREXWebService.Execute(dsCondition, ref dsRetrunCondition))
+            DataSet dsReturnCondition = new DataSet();
+            if (StaticVariable.sZENLEREXWebService.Execute(dsCondition, ref dsReturnCondition))
             {
-                SetGridStyles(Controls, stylesCode, dsRetrunCondition.Tables["BaseSetDataTable"]);
+                SetGridStyles(Controls, stylesCode, dsReturnCondition.Tables["BaseSetDataTable"]);
             }
             else
             {
-                MessageWindow.Show(dsRetrunCondition.Tables["Exception"].Rows[0]["Message"].ToString().Trim(), StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageWindow.Show(dsReturnCondition.Tables["Exception"].Rows[0]["Message"].ToString().Trim(), StaticVariable.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
